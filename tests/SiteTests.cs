@@ -30,6 +30,21 @@ namespace MvcApplication1.Tests
         }
 
         [Fact]
+        public async Task IndexShowsCategoriesAndProducts( )
+        {
+            foreach ( var url in new[] { "", "Home/Index" } )
+            {
+                var response = await Client.GetAsync( url );
+                var html = await response.Content.ReadAsStringAsync( );
+                Assert.Equal( HttpStatusCode.OK, response.StatusCode );
+                Assert.Contains( "<h2>Sea Food</h2>", html );
+                Assert.Contains( "Dried food and bean curd", html );
+                Assert.Contains( "Uncle Bob&#39;s Organic Dried Pears", html );
+                Assert.Contains( "Oysters", html );
+            }
+        }
+
+        [Fact]
         public async Task GetDataAnswersTheCatalogue( )
         {
             var categories = await Catalogue( Client.GetAsync( "Home/GetData" ) );
