@@ -65,6 +65,16 @@ namespace MvcApplication1.Tests
         }
 
         [Fact]
+        public async Task GetOfGetNewDataShowsTheErrorView( )
+        {
+            var response = await Client.GetAsync( "Home/GetNewData" );
+            var html = await response.Content.ReadAsStringAsync( );
+            Assert.Equal( HttpStatusCode.InternalServerError, response.StatusCode );
+            Assert.Contains( "An error occurred while processing your request.", html );
+            Assert.DoesNotContain( "Exception", html );
+        }
+
+        [Fact]
         public async Task ApiRouteIsAnsweredByWebApi( )
         {
             var response = await Client.GetAsync( "api/Home" );
