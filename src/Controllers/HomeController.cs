@@ -74,8 +74,7 @@ namespace MvcApplication1.Controllers
         public ActionResult GetData( )
         {
             // AllowGet lets this be fetched with a plain GET.
-            var response = Json( new { success = true, data = JsonConvert.SerializeObject( Categories ) }, JsonRequestBehavior.AllowGet );
-            return response;
+            return Json( new { success = true, data = JsonConvert.SerializeObject( Categories ) }, JsonRequestBehavior.AllowGet );
         }
 
 
@@ -94,8 +93,7 @@ namespace MvcApplication1.Controllers
             Categories[ 1 ].Products[ 1 ].Name += " NEW";
 
             // Without AllowGet, a GET request is refused, so this answers POST only.
-            var response = Json( new { success = true, data = JsonConvert.SerializeObject( Categories ) } );
-            return response;
+            return Json( new { success = true, data = JsonConvert.SerializeObject( Categories ) } );
         }
     }
 }
