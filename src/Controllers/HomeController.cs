@@ -38,8 +38,7 @@ namespace MvcApplication1.Controllers
                 new Product( 1, 4, "Nestea" ),
             };
 
-            var category1 = new Category( 1, "Beverages", "Soft drinks, coffees, teas, beers and ales", productsBeverages );
-            Categories.Add( category1 );
+            Categories.Add( new Category( 1, "Beverages", "Soft drinks, coffees, teas, beers and ales", productsBeverages ) );
 
             var productsDried = new List<Product>
             {
@@ -48,8 +47,7 @@ namespace MvcApplication1.Controllers
                 new Product( 2, 7, "Manjimup Dried Apples" ),
                 new Product( 2, 8, "Longlife Tofu" ),
             };
-            var category2 = new Category( 2, "Produce", "Dried food and bean curd", productsDried );
-            Categories.Add( category2 );
+            Categories.Add( new Category( 2, "Produce", "Dried food and bean curd", productsDried ) );
 
             var productsSeaFood = new List<Product>
             {
@@ -58,8 +56,7 @@ namespace MvcApplication1.Controllers
                 new Product( 3, 11, "Nori" ),
                 new Product( 3, 12, "Oysters" ),
             };
-            var category3 = new Category( 3, "Sea Food", "Seaweed and fish", productsSeaFood );
-            Categories.Add( category3 );
+            Categories.Add( new Category( 3, "Sea Food", "Seaweed and fish", productsSeaFood ) );
         }
 
         public ActionResult Index( )
